@@ -1,0 +1,64 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using FenreTix.Common;
+using FenreTix.Forms;
+using FenreTix.Properties;
+
+namespace FenreTix.Logic
+{
+    /// <summary>
+    /// バックアップツールロジッククラス.
+    /// </summary>
+    class BackupLogic
+    {
+
+        /// <summary>
+        /// バックアップ
+        /// </summary>
+        public static void executeBackupTool()
+        {
+            //バックアップツールパス
+            string backupPath = Settings.Default.BackupToolPath;
+
+            // An empty setting falls back to the built-in tool chosen by OS: checkOS() 0 selects
+            // NTBackup, any other value selects SDCLT.
+            if (String.IsNullOrEmpty(backupPath))
+            {
+                if (Utility.checkOS() == 0)
+                //2003　インストール先：C:\WINDOWS\system32
+                {
+                    //NTBackup
+                    backupPath = "NTBackup";
+
+                }
+                else
+                //それ以外xp以外
+                {
+                    //SDCLT
+                    backupPath = "SDCLT";
+                }
+            }
+
+            try
+            {
+                // A bare name is resolved through the search path, since Process.Start uses the
+                // shell by default.
+                Process.Start(backupPath);
+            }
+            catch (System.IO.FileNotFoundException ex)
+            {
+                Logger.WriteLog(ex.Message, ex);
+                MessageBox.Show("バックアップツールが存在しません。", "エラー");
+            }
+            catch (Exception e)
+            {
+                Logger.WriteLog(e.Message, e);
+                MessageBox.Show("バックアップツールの起動に失敗しました。", "エラー");
+            }
+
+        }
+
+
+    }
+}
