@@ -94,6 +94,20 @@ namespace FenreTix.Wao
             return new Version(int.Parse(verorray[0]), int.Parse(verorray[1]), int.Parse(verorray[2]));
         }
 
+        /// <summary>
+        /// Posts the form fields to the page as UserWao does and returns the reply's bytes.
+        /// </summary>
+        protected byte[] post(String strAction, System.Collections.Specialized.NameValueCollection p)
+        {
+            using (System.Net.WebClient wc = new System.Net.WebClient())
+            {
+                wc.Proxy = null;
+                System.Net.ServicePointManager.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
+                System.Net.ServicePointManager.Expect100Continue = false;
+                return wc.UploadValues(getURL(strAction), p);
+            }
+        }
+
         public Boolean OnRemoteCertificateValidationCallback(Object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain,
             System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {

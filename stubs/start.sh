@@ -1,0 +1,52 @@
+#!/bin/sh
+# Starts the stand-ins and lays out what Windows and the installer would leave (see README):
+# - a certificate for localhost, trusted by Mono, and stubs/server.py (admin server) in the background;
+# - in the Mono registry: the FenreTix3 uninstall key (DisplayName, DisplayVersion, InstallLocation =
+#   FenreTix's output folder) and the computer name;
+# - setting.xml with AdminPC localhost in the programs' Application.CommonAppDataPath.
+# Run the programs with stubs/bin first on PATH and MONO_IOMAP=all (README).
+set -e
+here=$(cd "$(dirname "$0")" && pwd)
+root=$(dirname "$here")
+state=${STUB_STATE:-$here/.state}
+export STUB_STATE="$state"
+mkdir -p "$state/replies"
+
+if [ ! -f "$state/cert.pem" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
+        -addext subjectAltName=DNS:localhost -keyout "$state/key.pem" -out "$state/cert.pem" 2>/dev/null
+fi
+cert-sync --user "$state/cert.pem" >/dev/null
+
+install="$root/001_FenreTix/src/FenreTix/bin/Debug/net48/"
+reg=/etc/mono/registry/LocalMachine
+mkdir -p "$reg/software/microsoft/windows/currentversion/uninstall/fenretix3" \
+    "$reg/system/currentcontrolset/control/computername/computername"
+cat > "$reg/software/microsoft/windows/currentversion/uninstall/fenretix3/values.xml" <<XML
+<values>
+<value name="DisplayName" type="string">FenreTix3</value>
+<value name="DisplayVersion" type="string">${CLIENT_VERSION:-3.0.0}</value>
+<value name="InstallLocation" type="string">$install</value>
+</values>
+XML
+cat > "$reg/system/currentcontrolset/control/computername/computername/values.xml" <<XML
+<values>
+<value name="ComputerName" type="string">$(hostname)</value>
+</values>
+XML
+
+# Application.CommonAppDataPath of the three parts (Company/Product/Version of Directory.Build.props)
+common=/usr/share/FenreTix/FenreTix3/3.0.0
+mkdir -p "$common"
+printf '<?xml version="1.0"?>\n<SettingsEntity>\n  <AdminPC>localhost</AdminPC>\n</SettingsEntity>\n' > "$common/setting.xml"
+
+if [ -f "$state/server.pid" ]; then kill "$(cat "$state/server.pid")" 2>/dev/null || true; sleep 1; fi
+nohup /usr/bin/python3 "$here/server.py" > "$state/server.out" 2>&1 &
+echo $! > "$state/server.pid"
+for i in $(seq 50); do
+    if /usr/bin/python3 -c 'import socket; socket.create_connection(("127.0.0.1", 5506), 1)' 2>/dev/null; then
+        echo "stand-ins started: state in $state"; exit 0
+    fi
+    sleep 0.2
+done
+cat "$state/server.out"; exit 1
