@@ -3,7 +3,10 @@
 # - a certificate for localhost, trusted by Mono, and stubs/server.py (admin server) in the background;
 # - in the Mono registry: the FenreTix3 uninstall key (DisplayName, DisplayVersion, InstallLocation =
 #   FenreTix's output folder) and the computer name;
-# - setting.xml with AdminPC localhost in the programs' Application.CommonAppDataPath.
+# - setting.xml with AdminPC localhost in the programs' Application.CommonAppDataPath;
+# - Windows' security database, which PolicyLogic copies from C:\Windows\security\Database: Mono
+#   reads a drive-letter path relative to the current folder, so it lies in C:/ under the repository
+#   root, where the programs and tests start.
 # Run the programs with stubs/bin first on PATH and MONO_IOMAP=all (README).
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
@@ -34,6 +37,9 @@ cat > "$reg/system/currentcontrolset/control/computername/computername/values.xm
 <value name="ComputerName" type="string">$(hostname)</value>
 </values>
 XML
+
+mkdir -p "$root/C:/Windows/security/Database"
+: > "$root/C:/Windows/security/Database/secedit.sdb"
 
 # Application.CommonAppDataPath of the three parts (Company/Product/Version of Directory.Build.props)
 common=/usr/share/FenreTix/FenreTix3/3.0.0

@@ -36,6 +36,24 @@ namespace FenreTix.Tests
             File.Delete(Path.Combine(State, "requests.log"));
             File.Delete(Path.Combine(State, "commands.log"));
             Quarivan.SettingsQuarivan.writeSettings(new Quarivan.SettingsEntity { AdminPC = "localhost" });
+            // Windows' C: drive of the stand-ins lies in the repository root (stubs/start.sh).
+            Directory.SetCurrentDirectory(Root);
+            foreach (Forms.PopUpForm p in Forms.MainForm.popUpList) p.Dispose();
+            Forms.MainForm.popUpList.Clear();
+            Forms.MainForm.isDispQuotaStatus = false;
+            Forms.MainForm.gwUrl = "https://localhost:5506/gw/";
+            Forms.MainForm.userName = Environment.UserName;
+            Forms.MainForm.isWindowsAdmin = true;
+            Logic.DeviceLogic.blnIsReboot = false;
+            File.Delete(Application.UserAppDataPath + "/schedulelist.xml");
+        }
+
+        /// <summary>The texts of the labels on the pop-ups of a type, in stacking order.</summary>
+        public static List<string> PopUpTexts(int type)
+        {
+            return Forms.MainForm.popUpList.Where(p => p.type == type)
+                .Select(p => string.Join("|", p.Controls.OfType<Panel>().SelectMany(x => x.Controls.OfType<Label>()).Select(l => l.Text).Where(t => t.Length > 0)))
+                .ToList();
         }
 
         public static void Reply(string page, string text)

@@ -44,6 +44,11 @@ namespace FenreTix.Logic
 
                 DataSet new_ds = new DataSet();
                 new_ds.ReadXml(new StringReader(xml));
+                //エラーだった場合は、処理を中断
+                if (new_ds.Tables.Contains("ZenlarioIfError") == true)
+                {
+                    return;
+                }
 
                 string filepath = Application.UserAppDataPath + POPUP_SCHEDULE_LIST;
                 // When there is no local file yet, the server list is written as received.
@@ -54,12 +59,6 @@ namespace FenreTix.Logic
 
                     if (old_ds.Tables.Count > 0)
                     {
-                        //エラーだった場合は、処理を中断
-                        if (old_ds.Tables.Contains("ZenlarioIfError") == true)
-                        {
-                            return;
-                        }
-                        
                         DataRow[] rows = old_ds.Tables["ZenlarioIfPopupSchedule"].Select("status = 1");
                         DataRow[] ev_rows;
                         foreach (DataRow row in rows)
