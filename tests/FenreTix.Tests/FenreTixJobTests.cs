@@ -159,6 +159,8 @@ namespace FenreTix.Tests
 
             list[0].pnlEvent_MouseClick(list[0], new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 
+            // the browser stand-in is started, not waited for
+            for (int i = 0; i < 100 && !StandIns.Commands().Contains("mail_type"); i++) StandIns.Pump(50);
             Assert.Contains("iexplore https://localhost:5506/gw/LoginClientAttest.page?login_code=", StandIns.Commands());
             Assert.Contains("&mail_account_id=p1&mail_id=1&mail_type=p", StandIns.Commands());
             Assert.Equal(new[] { list[1], list[2] }, MainForm.popUpList);

@@ -37,7 +37,7 @@ namespace FenreTix.Common
         /// Fixed offset of the value in a line matching THUNDERBIRD_PREFS_NAME_REGEX. It is not
         /// derived from the directory offset, so check both if either regex changes.
         /// </summary>
-        public const int   THUNDERBIRD_PREFS_NAME_START  = 40;
+        public const int   THUNDERBIRD_PREFS_NAME_START  = 39;
         /// <summary>
         /// The regex admits a single digit after "server", so lines for accounts numbered 10 or
         /// higher do not match. The closing quote is part of the pattern, so the match ends where

@@ -100,7 +100,7 @@ namespace FenreTix.Constant
         /// <summary>
         /// 定数
         /// </summary>
-        public const int THUNDERBIRD_PREFS_NAME_START = 40;
+        public const int THUNDERBIRD_PREFS_NAME_START = 39;
 
         /// <summary>
         /// 定数
