@@ -49,7 +49,6 @@ namespace FenreTix.Common
         /// </summary>
         public static int executeCommand(string strCommand)
         {
-            Logger.WriteLog("COMMAND:" + strCommand);
             return execute("cmd.exe", "/c " + strCommand, "");
         }
 
