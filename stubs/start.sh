@@ -19,6 +19,12 @@ if [ ! -f "$state/cert.pem" ]; then
     openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
         -addext subjectAltName=DNS:localhost -keyout "$state/key.pem" -out "$state/cert.pem" 2>/dev/null
 fi
+# an earlier stand-in certificate for localhost (another state folder) would shadow this one
+for f in "$HOME"/.config/.mono/certs/Trust/* "$HOME"/.config/.mono/new-certs/Trust/*; do
+    for form in DER PEM; do
+        if openssl x509 -inform $form -in "$f" -noout -subject 2>/dev/null | grep -q '^subject=CN = localhost$'; then rm -f "$f"; fi
+    done
+done
 cert-sync --user "$state/cert.pem" >/dev/null
 
 install="$root/001_FenreTix/src/FenreTix/bin/Debug/net48/"
@@ -50,6 +56,7 @@ if [ -f "$state/server.pid" ]; then kill "$(cat "$state/server.pid")" 2>/dev/nul
 nohup /usr/bin/python3 "$here/server.py" > "$state/server.out" 2>&1 &
 echo $! > "$state/server.pid"
 for i in $(seq 50); do
+    kill -0 "$(cat "$state/server.pid")" 2>/dev/null || break
     if /usr/bin/python3 -c 'import socket; socket.create_connection(("127.0.0.1", 5506), 1)' 2>/dev/null; then
         echo "stand-ins started: state in $state"; exit 0
     fi
