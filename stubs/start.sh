@@ -1,6 +1,8 @@
 #!/bin/sh
 # Starts the stand-ins and lays out what Windows and the installer would leave (see README):
 # - a certificate for localhost, trusted by Mono, and stubs/server.py (admin server) in the background;
+# - unzip.exe in FenreTix's install folder, which PatchLogic starts: a link to Debian's unzip
+#   (Info-ZIP, the same `<zip> -d <folder>` arguments);
 # - in the Mono registry: the FenreTix3 uninstall key (DisplayName, DisplayVersion, InstallLocation =
 #   FenreTix's output folder) and the computer name;
 # - setting.xml with AdminPC localhost in the programs' Application.CommonAppDataPath;
@@ -28,6 +30,8 @@ done
 cert-sync --user "$state/cert.pem" >/dev/null
 
 install="$root/001_FenreTix/src/FenreTix/bin/Debug/net48/"
+mkdir -p "$install"
+ln -sf "$(command -v unzip)" "$install/unzip.exe"
 reg=/etc/mono/registry/LocalMachine
 mkdir -p "$reg/software/microsoft/windows/currentversion/uninstall/fenretix3" \
     "$reg/system/currentcontrolset/control/computername/computername"

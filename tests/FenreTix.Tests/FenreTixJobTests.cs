@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -37,16 +38,24 @@ namespace FenreTix.Tests
         public void StartSignsInThenPatchesAppliesPolicyAndDeviceAndShowsQuota()
         {
             StandIns.Reset();
-            string patch = RegistryManager.getInstallPath() + "patch.zip";
-            File.Delete(patch);
+            string install = RegistryManager.getInstallPath();
+            string ran = Path.Combine(StandIns.State, "update.bat.ran");
+            File.Delete(ran);
+            // the patch: patch/update.bat, a shell script standing in for the batch file, records its argument
+            string source = Path.Combine(StandIns.State, "patch-source");
+            Directory.CreateDirectory(source + "/patch");
+            File.WriteAllText(source + "/patch/update.bat", "#!/bin/sh\nprintf %s \"$1\" > '" + ran + "'\n");
+            Process.Start("chmod", "+x " + source + "/patch/update.bat").WaitForExit();
+            Process.Start(new ProcessStartInfo("zip", "-qr " + Path.Combine(StandIns.State, "replies", "ClientPatchDownload.page") + " patch") { WorkingDirectory = source, UseShellExecute = false }).WaitForExit();
             StandIns.Reply("ClientAuth.page", "return_code=0,client_version=9.0.0,gw_url=https://localhost:5506/gw/,user_id=u1,quota_status=2,policy_setting=" + PolicySetting + ",device_setting=" + DeviceSetting);
-            StandIns.Reply("ClientPatchDownload.page", "PATCHBYTES");
             MainForm form = new MainForm();
 
             var shown = StandIns.Answering(t => t.Contains("再起動しますか") ? DialogResult.No : DialogResult.Yes, () => form.Show());
 
             Assert.Equal("修正パッチが見つかりました。適用します。", shown[0]);
-            Assert.Equal("PATCHBYTES", File.ReadAllText(patch));
+            Assert.Equal(install, File.ReadAllText(ran));
+            Assert.False(File.Exists(install + "patch.zip"));
+            Assert.DoesNotContain(shown, t => t.Contains("失敗"));
             Assert.Equal("u1", MainForm.zenlarioUserId);
             string commands = StandIns.Commands();
             Assert.Contains("MaximumPasswordAge = -1", commands);
@@ -107,6 +116,9 @@ namespace FenreTix.Tests
         public void DueSchedulesPopUpOnceUpToTheDisplayCountThenASummary()
         {
             StandIns.Reset();
+            // an error reply before any list was saved does not keep the next good reply out
+            StandIns.Reply("ClientGetPopUpSchedule.page", "<NewDataSet><ZenlarioIfError><message>e</message></ZenlarioIfError></NewDataSet>");
+            ScheduleLogic.getPopUpScheduleData();
             DateTime past = DateTime.Now.AddMinutes(-5);
             StandIns.Reply("ClientGetPopUpSchedule.page", "<NewDataSet>" + string.Concat(Enumerable.Range(1, 5).Select(i => Schedule(i, past, "m" + i)))
                 + Schedule(6, DateTime.Now.AddDays(1), "later") + "</NewDataSet>");
@@ -119,13 +131,10 @@ namespace FenreTix.Tests
             Assert.Equal(5, saved.Split(new[] { "<status>1</status>" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("<scheduleId>6</scheduleId>", saved);
 
+            var shown = MainForm.popUpList.ToList();
             ScheduleLogic.getPopUpScheduleData();
             ScheduleLogic.showPopUpSchedule();
-            Assert.Equal(4, StandIns.PopUpTexts(0).Count);
-
-            StandIns.Reply("ClientGetPopUpSchedule.page", "<NewDataSet><ZenlarioIfError><message>e</message></ZenlarioIfError></NewDataSet>");
-            ScheduleLogic.getPopUpScheduleData();
-            Assert.Equal(saved, File.ReadAllText(Application.UserAppDataPath + "/schedulelist.xml"));
+            Assert.Equal(shown, MainForm.popUpList);
         }
 
         [Fact]

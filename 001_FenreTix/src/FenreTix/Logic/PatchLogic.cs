@@ -41,7 +41,8 @@ namespace FenreTix.Logic
             // Zip解凍Exe起動
             try
             {
-                string FileName = "\"" + strInstallPath + @"unzip.exe" + "\"";
+                deletePatch();
+                string FileName = strInstallPath + @"unzip.exe";
                 string Argument = "\"" + strPatchFile + "\"" + " -d " + "\"" + strInstallPath.TrimEnd('\\') + "\"";
 
                 // デバック

@@ -170,6 +170,9 @@ namespace FenreTix.Wao
             }
         }
 
+        /// <summary>
+        /// 設定のフラグ値（"1" または "true"）をboolにする
+        /// </summary>
         private static bool isOn(string value)
         {
             return value == "1" || value.Equals("true", StringComparison.OrdinalIgnoreCase);

@@ -221,7 +221,10 @@ namespace ClientBackup.Logic
                 }
                 foreach (ThunderbirdInfo.PrefsInfo info in readPrefs(prefs))
                 {
-                    if (!Directory.Exists(info.Directory)) continue;
+                    if (!Directory.Exists(info.Directory))
+                    {
+                        continue;
+                    }
                     foreach (string mailbox in Directory.GetFiles(info.Directory, "*", SearchOption.AllDirectories).Where(f => Path.GetExtension(f).Length == 0).OrderBy(f => f, StringComparer.Ordinal))
                     {
                         string folder = info.Name + mailbox.Substring(info.Directory.Length).Replace(".sbd", "");
@@ -242,13 +245,25 @@ namespace ClientBackup.Logic
             {
                 bool isDirectory = Regex.IsMatch(line, BackupConst.THUNDERBIRD_PREFS_DIRECTORY_REGEX);
                 bool isName = Regex.IsMatch(line, BackupConst.THUNDERBIRD_PREFS_NAME_REGEX);
-                if (!isDirectory && !isName) continue;
+                if (!isDirectory && !isName)
+                {
+                    continue;
+                }
                 string server = Regex.Match(line, @"server\d+").Value;
-                if (!servers.ContainsKey(server)) servers[server] = new ThunderbirdInfo.PrefsInfo();
+                if (!servers.ContainsKey(server))
+                {
+                    servers[server] = new ThunderbirdInfo.PrefsInfo();
+                }
                 string value = line.Substring(isDirectory ? BackupConst.THUNDERBIRD_PREFS_DIRECTORY_START : BackupConst.THUNDERBIRD_PREFS_NAME_START);
                 value = value.Substring(0, value.LastIndexOf("\");")).Replace("\\\\", "\\");
-                if (isDirectory) servers[server].Directory = value;
-                else servers[server].Name = value;
+                if (isDirectory)
+                {
+                    servers[server].Directory = value;
+                }
+                else
+                {
+                    servers[server].Name = value;
+                }
             }
             return servers.Values.Where(s => s.Directory != null).ToList();
         }
@@ -290,6 +305,9 @@ namespace ClientBackup.Logic
             return mails;
         }
 
+        /// <summary>
+        /// ヘッダから項目の値を読み、MIMEエンコードを戻す（無ければ空文字）
+        /// </summary>
         private static string headerValue(string header, string name)
         {
             Match m = Regex.Match(header, "^" + name + @":[ \t]*(.*)$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
@@ -312,8 +330,15 @@ namespace ClientBackup.Logic
                 List<byte> bytes = new List<byte>();
                 for (int i = 0; i < q.Length; i++)
                 {
-                    if (q[i] == '=' && i + 2 < q.Length) { bytes.Add(Convert.ToByte(q.Substring(i + 1, 2), 16)); i += 2; }
-                    else bytes.Add((byte)q[i]);
+                    if (q[i] == '=' && i + 2 < q.Length)
+                    {
+                        bytes.Add(Convert.ToByte(q.Substring(i + 1, 2), 16));
+                        i += 2;
+                    }
+                    else
+                    {
+                        bytes.Add((byte)q[i]);
+                    }
                 }
                 return encoding.GetString(bytes.ToArray());
             });
@@ -354,6 +379,9 @@ namespace ClientBackup.Logic
             return file.Size + "|" + file.LastModified.Ticks;
         }
 
+        /// <summary>
+        /// 値をCSVの1行にする（各値を""で囲む）
+        /// </summary>
         private static string csvLine(params object[] values)
         {
             return String.Join(",", values.Select(v => "\"" + (v ?? "").ToString().ReplaceForCSVStr() + "\"")) + "\r\n";
@@ -387,7 +415,10 @@ namespace ClientBackup.Logic
             while ((line = reader.ReadLine()) != null)
             {
                 string[] v = Regex.Matches(line, "\"((?:[^\"]|\"\")*)\"").Cast<Match>().Select(m => m.Groups[1].Value.Replace("\"\"", "\"")).ToArray();
-                if (v.Length < 8) continue;
+                if (v.Length < 8)
+                {
+                    continue;
+                }
                 list[v[0] + "|" + v[1] + "\\" + v[2]] = v[4] + "|" + v[7];
             }
             return list;
