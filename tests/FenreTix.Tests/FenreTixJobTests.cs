@@ -3,11 +3,13 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using FenreTix.Common;
 using FenreTix.Forms;
 using FenreTix.Logic;
 using FenreTix.Quarivan;
+using Microsoft.Win32;
 using Xunit;
 
 namespace FenreTix.Tests
@@ -32,6 +34,11 @@ namespace FenreTix.Tests
         static void Tick(MainForm form)
         {
             typeof(MainForm).GetMethod("tmrPolling_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        static ToolStripMenuItem MenuItem(PopUpForm form, string name)
+        {
+            return (ToolStripMenuItem)typeof(PopUpForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
         [Fact]
@@ -176,8 +183,7 @@ namespace FenreTix.Tests
             StandIns.Pump(300);
             Assert.Equal(bottom, list[1].Top);
 
-            var closeAll = (ToolStripMenuItem)typeof(PopUpForm).GetField("mniCloseAll", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list[1]);
-            closeAll.PerformClick();
+            MenuItem(list[1], "mniCloseAll").PerformClick();
             Assert.Empty(MainForm.popUpList);
             Assert.True(list[2].IsDisposed);
 
@@ -192,6 +198,60 @@ namespace FenreTix.Tests
             finally
             {
                 Properties.Settings.Default.PopUpDispTime = 7;
+            }
+        }
+
+        [Fact]
+        public void PopUpMenuOpensTheMessengerAndFallsBackFromAnUnreachableSaveFolder()
+        {
+            StandIns.Reset();
+            Globals.Instance.openNewMesenger = true;
+            PopUpForm messenger = new PopUpForm(6, new Panel(), null, null, null, null);
+            messenger.Show();
+            MainForm.popUpList.Add(messenger);
+            FaxNotifyLogic.popUpNewFax("a|b");
+            PopUpForm fax = MainForm.popUpList[1];
+
+            MenuItem(messenger, "mniViewDetails").PerformClick();
+            for (int i = 0; i < 100 && !StandIns.Commands().Contains("messenger_disp"); i++) StandIns.Pump(50);
+            Assert.Contains("iexplore https://localhost:5506/gw/LoginClientAttest.page?login_code=", StandIns.Commands());
+            Assert.Contains("&messenger_disp=1", StandIns.Commands());
+
+            // Mono opens no folder (README): \\localhost\fax and its parent both fail, and the pop-up closes
+            MenuItem(fax, "mniViewDetails").PerformClick();
+            Assert.Empty(MainForm.popUpList);
+        }
+
+        [Fact]
+        public void ACertificateNoNewerThanTheInstalledOneStillGoesIntoJava()
+        {
+            StandIns.Reset();
+            string pem = Path.Combine(StandIns.State, "zenlario.pem"), java = Path.Combine(StandIns.State, "java");
+            Process.Start("openssl", "req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=zenlario -keyout " + pem + ".key -out " + pem).WaitForExit();
+            Process.Start("openssl", "x509 -in " + pem + " -outform DER -out " + Path.Combine(StandIns.State, "replies", "ClientCertificateDownload.page")).WaitForExit();
+            // keytool: the alias is not in the keystore yet (-list fails), the import works
+            Directory.CreateDirectory(java + "/bin");
+            File.WriteAllText(java + "/bin/keytool.exe", "#!/bin/sh\nprintf '%s\\n' \"keytool $*\" >> '" + StandIns.State + "/commands.log'\n[ \"$1\" != -list ]\n");
+            Process.Start("chmod", "+x " + java + "/bin/keytool.exe").WaitForExit();
+            const string javaKey = @"SOFTWARE\Wow6432Node\JavaSoft";
+            Registry.LocalMachine.CreateSubKey(javaKey + @"\Java Runtime Environment").SetValue("CurrentVersion", "1.8");
+            Registry.LocalMachine.CreateSubKey(javaKey + @"\Java Runtime Environment\1.8").SetValue("JavaHome", java);
+            X509Certificate2 installed = new X509Certificate2(pem);
+            X509Store store = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
+            store.Open(OpenFlags.ReadWrite);
+            store.Add(installed);
+            try
+            {
+                var shown = StandIns.Answering(t => DialogResult.OK, CertificateLogic.addCertificate);
+
+                Assert.Equal(new[] { "証明書のインポートに成功しました。" }, shown);
+                Assert.Contains("keytool -importcert -noprompt -storepass changeit -alias zenlario", StandIns.Commands());
+            }
+            finally
+            {
+                store.Remove(installed);
+                store.Close();
+                Registry.LocalMachine.DeleteSubKeyTree(javaKey);
             }
         }
 

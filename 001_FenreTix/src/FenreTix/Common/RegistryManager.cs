@@ -173,6 +173,7 @@ namespace FenreTix.Common
                     string[] names = localKey.GetSubKeyNames();
                     foreach (string name in names)
                     {
+                        localKey.Close(); // 親キー、または前のサブキーを閉じる
                         localKey = isUser ?
                             Registry.CurrentUser.OpenSubKey(strPath + "\\" + name) :
                             Registry.LocalMachine.OpenSubKey(strPath + "\\" + name);
@@ -246,6 +247,7 @@ namespace FenreTix.Common
                     return "";
 
                 string currentVersion = localKey.GetValue("CurrentVersion").ToString();
+                localKey.Close();
                 if (String.IsNullOrEmpty(currentVersion))
                     return "";
 
@@ -253,7 +255,10 @@ namespace FenreTix.Common
                 if (localKey == null)
                     return "";
 
-                return localKey.GetValue("JavaHome").ToString();
+                using (localKey)
+                {
+                    return localKey.GetValue("JavaHome").ToString();
+                }
             }
             catch (Exception e)
             {
@@ -353,6 +358,7 @@ namespace FenreTix.Common
             catch (Exception e)
             {
                 Logger.WriteLog(e.Message, e);
+                rKey.Close();
                 return false;
             }
    
@@ -373,7 +379,7 @@ namespace FenreTix.Common
             if (!String.IsNullOrEmpty(strValue))
                 return strValue;
 
-            using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+            using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry64))
             {
                 strValue = getRegistryHkcuKeyValue(baseKey, strPass, strKey);
             }
@@ -420,6 +426,7 @@ namespace FenreTix.Common
             catch (Exception e)
             {
                 Logger.WriteLog(e.Message, e);
+                rKey.Close();
                 return false;
             }
 
@@ -432,10 +439,12 @@ namespace FenreTix.Common
         {
             try
             {
-                RegistryKey rKey = Registry.CurrentUser.OpenSubKey(strPath);
-                if (rKey.GetValue(strValueName) != null)
+                using (RegistryKey rKey = Registry.CurrentUser.OpenSubKey(strPath))
                 {
-                    return true;
+                    if (rKey.GetValue(strValueName) != null)
+                    {
+                        return true;
+                    }
                 }
             }
             catch (NullReferenceException e)
@@ -764,9 +773,12 @@ namespace FenreTix.Common
         /// <returns>アクティブなコンピュータ名</returns>
         public static string getActiveComputerName()
         {
-            return (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_ACTIVE_COMPUTER_NAME) != null)
-                 ? (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_ACTIVE_COMPUTER_NAME).GetValue("ComputerName")
-                 : "";
+            using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_ACTIVE_COMPUTER_NAME))
+            {
+                return (key != null)
+                     ? (string)key.GetValue("ComputerName")
+                     : "";
+            }
         }
         /// <summary>
         /// コンピュータ名の取得
@@ -774,9 +786,12 @@ namespace FenreTix.Common
         /// <returns>コンピュータ名</returns>
         public static string getComputerName()
         {
-            return (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_COMPUTER_NAME) != null)
-                 ? (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_COMPUTER_NAME).GetValue("ComputerName")
-                 : "";
+            using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_COMPUTER_NAME))
+            {
+                return (key != null)
+                     ? (string)key.GetValue("ComputerName")
+                     : "";
+            }
         }
 
         /// <summary>

@@ -86,8 +86,15 @@ namespace FenreTix.Common
             // resource is fetched.
             readerSettings.DtdProcessing = System.Xml.DtdProcessing.Prohibit;
             readerSettings.XmlResolver = null;
-            object loadObject = s.Deserialize(System.Xml.XmlReader.Create(reader, readerSettings));
-            reader.Close();
+            object loadObject;
+            try
+            {
+                loadObject = s.Deserialize(System.Xml.XmlReader.Create(reader, readerSettings));
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             // 읽은 XML 정보를 인스턴스에 등록하여 사용 가능하도록 합니다.
             SettingsManager.Instance = (SettingsManager)loadObject;
@@ -125,8 +132,15 @@ namespace FenreTix.Common
             f.Binder = new SettingsTypeBinder();
 
             // Binary 읽기
-            object loadObject = f.Deserialize(stream);
-            stream.Close();
+            object loadObject;
+            try
+            {
+                loadObject = f.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
 
             // 읽은 Binary 정보를 인스턴스에 등록하여 사용 가능하도록 합니다.
             SettingsManager.Instance = (SettingsManager)loadObject;
@@ -184,7 +198,7 @@ namespace FenreTix.Common
                 {
                     inputPath += "\\";
                 }
-                else if (inputPath.Substring(inputPath.Length - 2, 2).Equals("\\\\"))
+                else if (inputPath.EndsWith("\\\\"))
                 {
                     inputPath = inputPath.Substring(0, inputPath.Length - 1);   // 마지막 글자 잘라내기 (ex> "C:\test\\" -> "C:\test\")
                 }

@@ -104,10 +104,11 @@ namespace FenreTix.ControlEx
                     if (this._Required)
                     {
                         //色塗り潰し用のブラシを作成
-                        SolidBrush brush = new SolidBrush(this._RequiredColor);
-
-                        //ブラシで塗り潰し
-                        g.FillRectangle(brush, clientRectangle);
+                        using (SolidBrush brush = new SolidBrush(this._RequiredColor))
+                        {
+                            //ブラシで塗り潰し
+                            g.FillRectangle(brush, clientRectangle);
+                        }
                     }
 
                     //指定されたプレースホルダが空でない場合はコントロールを描画する

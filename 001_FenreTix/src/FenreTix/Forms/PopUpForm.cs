@@ -393,7 +393,37 @@ namespace FenreTix.Forms
             else if (this.type == 4)
             {
                 Utility.runLoginScript();
-                Process.Start(this.faxFolder);
+
+                try
+                {
+                    Process.Start(this.faxFolder);
+                }
+                catch (Exception)
+                {
+                    Logger.WriteLog("faxフォルダに接続できないため親フォルダに接続します:" + this.faxFolder);
+                    try
+                    {
+                        int pos = faxFolder.LastIndexOf("\\");
+                        Process.Start(this.faxFolder.Substring(0, pos));
+                    }
+                    catch (Exception ee)
+                    {
+                        Logger.WriteLog(ee.ToString());
+                    }
+                }
+            }
+            else if (this.type == 6)
+            {
+                // As on a click, the messenger opens only while it has not been opened yet.
+                if (Globals.Instance.openNewMesenger)
+                {
+                    Dictionary<String, String> args = new Dictionary<String, String>();
+                    args.Add("login_code", new Utility().getAesUserName());
+                    args.Add("messenger_disp", "1");
+                    ProcessManager.Start("LoginClientAttest", args);
+
+                    Globals.Instance.openNewMesenger = false;
+                }
             }
 
             this.Close();

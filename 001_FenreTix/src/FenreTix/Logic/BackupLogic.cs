@@ -46,7 +46,7 @@ namespace FenreTix.Logic
                 // shell by default.
                 Process.Start(backupPath);
             }
-            catch (System.IO.FileNotFoundException ex)
+            catch (System.ComponentModel.Win32Exception ex) when (ex.NativeErrorCode == 2) // ERROR_FILE_NOT_FOUND
             {
                 Logger.WriteLog(ex.Message, ex);
                 MessageBox.Show("バックアップツールが存在しません。", "エラー");

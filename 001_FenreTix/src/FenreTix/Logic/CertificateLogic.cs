@@ -115,7 +115,8 @@ namespace FenreTix.Logic
                     }
                     else
                     {
-                        return -1;
+                        // インストール済みの証明書が同じか新しい：スルー
+                        return 0;
                     }
                 }
                 else

@@ -263,7 +263,7 @@ namespace FenreTix.Logic
             }
 
             //USB自動実行
-            if (strArraySetting[5] == "0")
+            if (strArraySetting[8] == "0")
             {
                 if (!regAdd(@"""" + HKLM_EXPLORER + @""" /v NoDriveTypeAutoRun /t REG_DWORD /d " + getReplacedNoDriveTypeAutoRun(5, "0") + @" /f", HKLM_EXPLORER, "Explorer.hiv"))
                 {
@@ -569,7 +569,7 @@ namespace FenreTix.Logic
             string strBefore = RegistryManager.getRegistryHklmKeyValue("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\policies\\Explorer", "NoDriveTypeAutoRun");
             if (string.IsNullOrEmpty(strBefore))
             {
-                strBefore = "91";
+                strBefore = "145"; // 0x91
             }
             //2進数にして後ろを8桁にする
             string strBase2 = Convert.ToString(int.Parse(strBefore), 2).PadLeft(8, '0');

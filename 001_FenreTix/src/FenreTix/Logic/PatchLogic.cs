@@ -26,9 +26,10 @@ namespace FenreTix.Logic
             // ローカルに修正パッチ作成
             try
             {
-                FileStream fs = new FileStream(strPatchFile, FileMode.Create, FileAccess.Write);
-                fs.Write(patchByte, 0, patchByte.Length);
-                fs.Close();
+                using (FileStream fs = new FileStream(strPatchFile, FileMode.Create, FileAccess.Write))
+                {
+                    fs.Write(patchByte, 0, patchByte.Length);
+                }
             }
             catch (Exception ex)
             {
@@ -60,8 +61,10 @@ namespace FenreTix.Logic
                 p.Start();
 
                 // デバック
+                // 標準エラーは並行して読み、どちらのパイプも詰まらせない
+                System.Threading.Tasks.Task<string> error = p.StandardError.ReadToEndAsync();
                 Common.Logger.WriteLog("出力:" + p.StandardOutput.ReadToEnd());
-                Common.Logger.WriteLog("エラー:" + p.StandardError.ReadToEnd());
+                Common.Logger.WriteLog("エラー:" + error.Result);
 
                 p.WaitForExit();
 
@@ -69,6 +72,12 @@ namespace FenreTix.Logic
                 Common.Logger.WriteLog("終了コード:" + p.ExitCode.ToString());
 
                 System.IO.File.Delete(strPatchFile);
+
+                // 展開に失敗したパッチは適用しない（1は警告のみで、展開は済んでいる）
+                if (p.ExitCode > 1)
+                {
+                    throw new Exception("unzip.exe 終了コード:" + p.ExitCode.ToString());
+                }
             }
             catch (Exception ex)
             {

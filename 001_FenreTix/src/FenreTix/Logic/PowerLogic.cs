@@ -72,6 +72,8 @@ namespace FenreTix.Logic
                 // マジックパケットで起動性能を付けるに
                 deviceManagementStandbySetting(NetWorkIDStr);
             }
+            //searcherを解放
+            mmosAdapter.Dispose();
             
             strErrorMessages.Add(regShutdownForceGuest());
             strErrorMessages.Add(regShutdownLocalAccountTokenFilterPolicy());
@@ -228,11 +230,15 @@ namespace FenreTix.Logic
         /// <returns>無いとき false 　あるとき true</returns>
         public bool checkExecUser()
         {
-            DirectoryEntry local = new DirectoryEntry("WinNT://" + Environment.MachineName);
-            SortedDictionary<string, string> userList = new SortedDictionary<string, string>();
-            foreach (DirectoryEntry diren in local.Children) {
-                if (diren.SchemaClassName == "User" && "easy_service" == diren.Name) {
-                    return true;
+            using (DirectoryEntry local = new DirectoryEntry("WinNT://" + Environment.MachineName))
+            {
+                SortedDictionary<string, string> userList = new SortedDictionary<string, string>();
+                foreach (DirectoryEntry diren in local.Children) {
+                    using (diren) {
+                        if (diren.SchemaClassName == "User" && "easy_service" == diren.Name) {
+                            return true;
+                        }
+                    }
                 }
             }
 
