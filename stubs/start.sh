@@ -29,7 +29,7 @@ for f in "$HOME"/.config/.mono/certs/Trust/* "$HOME"/.config/.mono/new-certs/Tru
 done
 cert-sync --user "$state/cert.pem" >/dev/null
 
-install="$root/001_FenreTix/src/FenreTix/bin/Debug/net48/"
+install="$root/src/FenreTix/bin/Debug/net48/"
 mkdir -p "$install"
 ln -sf "$(command -v unzip)" "$install/unzip.exe"
 reg=/etc/mono/registry/LocalMachine

@@ -111,7 +111,7 @@ namespace FenreTix.Tests
             Assert.Empty(Directory.GetFiles(FtpFolder));
 
             StandIns.Reset();
-            string exe = Path.Combine(StandIns.Root, "003_ClientBackup/src/ClientBackup/bin/Debug/net48/ClientBackup.exe");
+            string exe = Path.Combine(StandIns.Root, "src/ClientBackup/bin/Debug/net48/ClientBackup.exe");
             string log = Path.ChangeExtension(exe, ".log");
             File.Delete(log);
             Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" user1") { UseShellExecute = false }).WaitForExit();
