@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using FenreTix.Common;
 using FenreTix.Forms;
 using FenreTix.Logic;
-using FenreTix.Quarivan;
+using FenreTix.Dao;
 using Microsoft.Win32;
 using Xunit;
 
@@ -68,7 +68,7 @@ namespace FenreTix.Tests
             Assert.Contains("MaximumPasswordAge = -1", commands);
             Assert.Contains("Description=P1_20261213", commands);
             Assert.Contains("reg add HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Services\\Usbstor /v start /t REG_DWORD /d 0x4 /f", commands);
-            SettingsEntity settings = SettingsQuarivan.readSettings();
+            SettingsEntity settings = SettingsDao.readSettings();
             Assert.Equal(new[] { "P1", "D1" }, new[] { settings.PolicyID, settings.DeviceID });
             Assert.Contains(StandIns.Requests(), r => r.Contains("ClientMonitor.page") && r.Contains("\"policy_operation_flag\": \"1\""));
             Assert.Contains(StandIns.Requests(), r => r.Contains("ClientMonitor.page") && r.Contains("\"device_operation_flag\": \"1\""));
@@ -112,7 +112,7 @@ namespace FenreTix.Tests
                 Environment.SetEnvironmentVariable("STUB_EXIT_REG", null);
             }
 
-            SettingsEntity settings = SettingsQuarivan.readSettings();
+            SettingsEntity settings = SettingsDao.readSettings();
             Assert.Equal(new[] { "", "" }, new[] { settings.PolicyID, settings.DeviceID });
             Assert.Contains(StandIns.Requests(), r => r.Contains("\"policy_operation_flag\": \"2\""));
             Assert.Contains(StandIns.Requests(), r => r.Contains("\"device_operation_flag\": \"2\""));

@@ -35,7 +35,7 @@ namespace FenreTix.Tests
             foreach (string f in Directory.GetFiles(Path.Combine(State, "replies"))) File.Delete(f);
             File.Delete(Path.Combine(State, "requests.log"));
             File.Delete(Path.Combine(State, "commands.log"));
-            Quarivan.SettingsQuarivan.writeSettings(new Quarivan.SettingsEntity { AdminPC = "localhost" });
+            Dao.SettingsDao.writeSettings(new Dao.SettingsEntity { AdminPC = "localhost" });
             // Windows' C: drive of the stand-ins lies in the repository root (stubs/start.sh).
             Directory.SetCurrentDirectory(Root);
             foreach (Forms.PopUpForm p in Forms.MainForm.popUpList) p.Dispose();

@@ -477,7 +477,7 @@ namespace FenreTix.Common
                 if (!setCreateRegistryHkcuKeyValue(REG_PROXY_SETTING_PATH, "ProxyOverride", "<local>", RegistryValueKind.String))
                     return false;
 
-                if (!setCreateRegistryHkcuKeyValue(REG_PROXY_SETTING_PATH, "ProxyServer", Quarivan.SettingsQuarivan.readSettings().AdminPC + ":8080", RegistryValueKind.String))
+                if (!setCreateRegistryHkcuKeyValue(REG_PROXY_SETTING_PATH, "ProxyServer", Dao.SettingsDao.readSettings().AdminPC + ":8080", RegistryValueKind.String))
                     return false;
 
             }
@@ -497,7 +497,7 @@ namespace FenreTix.Common
             }
             if (!isRegistryHKCUValueExists(REG_PROXY_SETTING_PATH, "ProxyServer"))
             {
-                if (!setCreateRegistryHkcuKeyValue(REG_PROXY_SETTING_PATH, "ProxyServer", Quarivan.SettingsQuarivan.readSettings().AdminPC + ":8080", RegistryValueKind.String))
+                if (!setCreateRegistryHkcuKeyValue(REG_PROXY_SETTING_PATH, "ProxyServer", Dao.SettingsDao.readSettings().AdminPC + ":8080", RegistryValueKind.String))
                     return false;
             }
             return true;
@@ -505,7 +505,7 @@ namespace FenreTix.Common
 
         public static bool setProxyServer()
         {
-            return setCreateRegistryHkcuKeyValue(REG_PROXY_SETTING_PATH, "ProxyServer", Quarivan.SettingsQuarivan.readSettings().AdminPC + ":8080", RegistryValueKind.String);
+            return setCreateRegistryHkcuKeyValue(REG_PROXY_SETTING_PATH, "ProxyServer", Dao.SettingsDao.readSettings().AdminPC + ":8080", RegistryValueKind.String);
         }
 
         public static string getProxyServer()

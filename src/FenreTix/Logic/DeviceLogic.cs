@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using FenreTix.Common;
-using FenreTix.Quarivan;
+using FenreTix.Dao;
 using FenreTix.Forms;
 using FenreTix.Wao;
 
@@ -98,11 +98,11 @@ namespace FenreTix.Logic
                 else
                 {
                     //現在の設定と更新がかかった場合は、次回起動時に設定を反映する
-                    SettingsEntity settings = SettingsQuarivan.readSettings();
+                    SettingsEntity settings = SettingsDao.readSettings();
                     bool blNeedReboot = settings.DeviceID != strRsetting[0] || settings.DeviceUpdateDate != strRsetting[1];
                     settings.DeviceID = strRsetting[0];
                     settings.DeviceUpdateDate = strRsetting[1];
-                    SettingsQuarivan.writeSettings(settings);
+                    SettingsDao.writeSettings(settings);
 
                     new MonitoringWao().monitoring("0", null, "1");
 

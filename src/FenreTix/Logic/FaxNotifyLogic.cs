@@ -27,7 +27,7 @@ namespace FenreTix.Logic
                 listFaxSender.Add(strFaxSender);
             }
 
-            string strFaxFolder = @"\\" + Quarivan.SettingsQuarivan.readSettings().AdminPC + @"\" + "fax";
+            string strFaxFolder = @"\\" + Dao.SettingsDao.readSettings().AdminPC + @"\" + "fax";
             string strMessage = "FAXを " + listFaxSender.Count.ToString() + " 件受信しました。";
             strMessage += "(保存先：" + strFaxFolder + ")" + "\n";
             for (int i = 0; i < listFaxSender.Count; i++)

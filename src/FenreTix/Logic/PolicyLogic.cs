@@ -96,10 +96,10 @@ namespace FenreTix.Logic
                     // 再起動必要
                     case 3:
                         // ポリシーの情報を設定ファイルで保持しておく
-                        Quarivan.SettingsEntity settings = Quarivan.SettingsQuarivan.readSettings();
+                        Dao.SettingsEntity settings = Dao.SettingsDao.readSettings();
                         settings.PolicyID = strSettings[0];
                         settings.PolicyUpdateDate = strSettings[1];
-                        Quarivan.SettingsQuarivan.writeSettings(settings);
+                        Dao.SettingsDao.writeSettings(settings);
                         // 成功モニタリング
                         new Wao.MonitoringWao().monitoring("0", "1", null);
                         break;

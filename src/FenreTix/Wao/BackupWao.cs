@@ -7,7 +7,7 @@ using System.Web;
 using FenreTix.Backup;
 using FenreTix.Common;
 using FenreTix.Constant;
-using FenreTix.Quarivan;
+using FenreTix.Dao;
 using BackupConst = FenreTix.Constant.BackupConst;
 using MessageConst = FenreTix.Constant.MessageConst;
 
@@ -128,7 +128,7 @@ namespace FenreTix.Wao
         {
             try
             {
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + SettingsQuarivan.readSettings().AdminPC + "/" + Path.GetFileName(strFilePath));
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + SettingsDao.readSettings().AdminPC + "/" + Path.GetFileName(strFilePath));
                 request.Method = WebRequestMethods.Ftp.UploadFile;
                 request.Credentials = new NetworkCredential(BackupConst.FTP_USER_NAME, BackupConst.FTP_PASSWORD);
                 request.UsePassive = blnUsePassive;

@@ -1,5 +1,5 @@
 using FenreTix.Common;
-using FenreTix.Quarivan;
+using FenreTix.Dao;
 using FenreTix.Forms;
 using System;
 using System.Text.RegularExpressions;
@@ -17,7 +17,7 @@ namespace FenreTix.Wao
         {
             // The host is read from settings on every call, so a changed admin PC applies without
             // restarting.
-            return "https://" +  SettingsQuarivan.readSettings().AdminPC + ":5506/radix/client/" + strAction;
+            return "https://" +  SettingsDao.readSettings().AdminPC + ":5506/radix/client/" + strAction;
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using System.Net;
 using FenreTix.Common;
 using FenreTix.Constant;
 using FenreTix.Forms;
-using FenreTix.Quarivan;
+using FenreTix.Dao;
 
 namespace FenreTix.Wao
 {
@@ -23,7 +23,7 @@ namespace FenreTix.Wao
         {
             try
             {
-                SettingsEntity settings = SettingsQuarivan.readSettings();
+                SettingsEntity settings = SettingsDao.readSettings();
                 NameValueCollection p = new NameValueCollection();
                 p.Add(FenreTixConst.USER_NAME, MainForm.userName);
                 p.Add(FenreTixConst.DEVICE_NAME, RegistryManager.getComputerName());

@@ -3,7 +3,7 @@ using System.Text;
 using System.Net;
 using System.Windows.Forms;
 using FenreTix.Forms;
-using FenreTix.Quarivan;
+using FenreTix.Dao;
 using FenreTix.Logic;
 using FenreTix.Common;
 using System.Collections.Specialized;
@@ -55,7 +55,7 @@ namespace FenreTix.Wao
                     p.Add("auto_login_flag", "1");
                     // The stored policy and device ids and update dates are sent with the request,
                     // so the reply to a sign-in can depend on what this PC has already applied.
-                    SettingsEntity settings = SettingsQuarivan.readSettings();
+                    SettingsEntity settings = SettingsDao.readSettings();
                     p.Add("policy_id", settings.PolicyID);
                     p.Add("policy_update_date", settings.PolicyUpdateDate);
                     p.Add("device_id", settings.DeviceID);
@@ -309,7 +309,7 @@ namespace FenreTix.Wao
                 {
                     p.Add("password", strPassword);
                 }
-                SettingsEntity settings = SettingsQuarivan.readSettings();
+                SettingsEntity settings = SettingsDao.readSettings();
                 p.Add("policy_id", settings.PolicyID);
                 p.Add("policy_update_date", settings.PolicyUpdateDate);
                 p.Add("device_id", settings.DeviceID);
@@ -338,7 +338,7 @@ namespace FenreTix.Wao
                 p.Add("full_name", strFullName);
                 p.Add("password", strPassword);
                 p.Add("device_name", RegistryManager.getComputerName());
-                SettingsEntity settings = SettingsQuarivan.readSettings();
+                SettingsEntity settings = SettingsDao.readSettings();
                 p.Add("policy_id", settings.PolicyID);
                 p.Add("policy_update_date", settings.PolicyUpdateDate);
                 p.Add("device_id", settings.DeviceID);

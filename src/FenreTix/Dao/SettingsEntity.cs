@@ -1,4 +1,4 @@
-namespace FenreTix.Quarivan
+namespace FenreTix.Dao
 {
     /// <summary>
     /// 設定ファイルEntity

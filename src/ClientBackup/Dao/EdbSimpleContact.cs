@@ -1,4 +1,4 @@
-namespace ClientBackup.Quarivan
+namespace ClientBackup.Dao
 {
     /// <summary>
     /// Plain property bag for one contact row. It has no validation, no defaults and no links

@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace FenreTix.Quarivan
+namespace FenreTix.Dao
 {
-    public class SettingsQuarivan
+    public class SettingsDao
     {
         private const string SETTING_FILE = @"\setting.xml";
 
@@ -26,7 +26,7 @@ namespace FenreTix.Quarivan
                 if (File.Exists(strFilePath) == false)
                 {
                     // まだ無ければ初期設定を書き込む
-                    SettingsQuarivan.writeSettings(entSettings);
+                    SettingsDao.writeSettings(entSettings);
 
                     // 書込み権限設定
                     var accessRule = new FileSystemAccessRule(new NTAccount("everyone"), FileSystemRights.Modify, AccessControlType.Allow);
