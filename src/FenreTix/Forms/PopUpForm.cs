@@ -68,25 +68,25 @@ namespace FenreTix.Forms
             this.mailId = strMailId;
             this.faxFolder = strFaxFolder;
 
-            if (this.type == 0)
+            if (this.type == PopUpTypeConst.POPUP_TYPE_SCHEDULE)
             {
                 this.mniViewDetails.Text = "スケジュールの詳細を表示";
             }
-            else if (this.type == 1 || this.type == 2)
+            else if (this.type == PopUpTypeConst.POPUP_TYPE_PMAIL || this.type == PopUpTypeConst.POPUP_TYPE_SMAIL)
             {
                 this.mniViewDetails.Text = "メールの内容を表示";
             }
-            else if(this.type == 4)
+            else if(this.type == PopUpTypeConst.POPUP_TYPE_FAX)
             {
                 this.mniViewDetails.Text = "保存先を開く";
             }
-            else if (this.type == 6)
+            else if (this.type == PopUpTypeConst.POPUP_TYPE_MESSENGER)
             {
                 this.mniViewDetails.Text = "メッセンジャーを開く";
             }
-            else if (this.type == 7)
+            else if (this.type == PopUpTypeConst.POPUP_TYPE_BACKUP)
             {
-                // Type 7 and any unlisted type have no details action, so the menu item is hidden.
+                // A backup pop-up and any unlisted type have no details action, so the menu item is hidden.
                 this.mniViewDetails.Visible = false;
             }
             else
@@ -106,14 +106,14 @@ namespace FenreTix.Forms
         {
             if (e.Button == MouseButtons.Left)
             {
-                if (this.type == 0)
+                if (this.type == PopUpTypeConst.POPUP_TYPE_SCHEDULE)
                 {
                     Dictionary<String, String> args = new Dictionary<String, String>();
                     args.Add("login_code", new Utility().getAesUserName());
                     args.Add("schedule_id", this.scheduleId);
                     ProcessManager.Start("LoginClientAttest", args);
                 }
-                else if (this.type == 1)
+                else if (this.type == PopUpTypeConst.POPUP_TYPE_PMAIL)
                 {
                     Dictionary<String, String> args = new Dictionary<String, String>();
                     args.Add("login_code", new Utility().getAesUserName());
@@ -122,7 +122,7 @@ namespace FenreTix.Forms
                     args.Add("mail_type", MAIL_TYPE_P);
                     ProcessManager.Start("LoginClientAttest", args);
                 }
-                else if (this.type == 2)
+                else if (this.type == PopUpTypeConst.POPUP_TYPE_SMAIL)
                 {
                     Dictionary<String, String> args = new Dictionary<String, String>();
                     args.Add("login_code", new Utility().getAesUserName());
@@ -131,7 +131,7 @@ namespace FenreTix.Forms
                     args.Add("mail_type", MAIL_TYPE_S);
                     ProcessManager.Start("LoginClientAttest", args);
                 }
-                else if (this.type == 4)
+                else if (this.type == PopUpTypeConst.POPUP_TYPE_FAX)
                 {
                     Utility.runLoginScript();
 
@@ -154,9 +154,9 @@ namespace FenreTix.Forms
                         }
                     }
                 }
-                else if (this.type != 7)
+                else if (this.type != PopUpTypeConst.POPUP_TYPE_BACKUP)
                 {
-                    if (this.type == 6)
+                    if (this.type == PopUpTypeConst.POPUP_TYPE_MESSENGER)
                     {
                         // The messenger opens only while this flag is set. Clearing it means
                         // further clicks on messenger pop-ups do not start it again.
@@ -171,7 +171,7 @@ namespace FenreTix.Forms
                         }
                     }
                 }
-                // Every left click closes the pop-up, including types with no action such as 7.
+                // Every left click closes the pop-up, including types with no action such as backup.
                 this.Close();
             }
         }
@@ -236,9 +236,9 @@ namespace FenreTix.Forms
                 this.Opacity = i / 100.0;
             }
 
-            // Types 3 and 5 never close on their own.
-            if (type != 3 &&
-                type != 5)
+            // Quota and share-lock pop-ups never close on their own.
+            if (type != PopUpTypeConst.POPUP_TYPE_QUOTA &&
+                type != PopUpTypeConst.POPUP_TYPE_SHARE_LOCK)
             {
                 if (Properties.Settings.Default.PopUpAutoClose)
                 {
@@ -365,14 +365,14 @@ namespace FenreTix.Forms
         /// </summary>
         private void mniViewDetails_Click(object sender, EventArgs e)
         {
-            if (this.type == 0)
+            if (this.type == PopUpTypeConst.POPUP_TYPE_SCHEDULE)
             {
                 Dictionary<String, String> args = new Dictionary<String, String>();
                 args.Add("login_code", new Utility().getAesUserName());
                 args.Add("schedule_id", this.scheduleId);
                 ProcessManager.Start("LoginClientAttest", args);
             }
-            else if (this.type == 1)
+            else if (this.type == PopUpTypeConst.POPUP_TYPE_PMAIL)
             {
                 Dictionary<String, String> args = new Dictionary<String, String>();
                 args.Add("login_code", new Utility().getAesUserName());
@@ -381,7 +381,7 @@ namespace FenreTix.Forms
                 args.Add("mail_type", MAIL_TYPE_P);
                 ProcessManager.Start("LoginClientAttest", args);
             }
-            else if (this.type == 2)
+            else if (this.type == PopUpTypeConst.POPUP_TYPE_SMAIL)
             {
                 Dictionary<String, String> args = new Dictionary<String, String>();
                 args.Add("login_code", new Utility().getAesUserName());
@@ -390,7 +390,7 @@ namespace FenreTix.Forms
                 args.Add("mail_type", MAIL_TYPE_S);
                 ProcessManager.Start("LoginClientAttest", args);
             }
-            else if (this.type == 4)
+            else if (this.type == PopUpTypeConst.POPUP_TYPE_FAX)
             {
                 Utility.runLoginScript();
 
@@ -412,7 +412,7 @@ namespace FenreTix.Forms
                     }
                 }
             }
-            else if (this.type == 6)
+            else if (this.type == PopUpTypeConst.POPUP_TYPE_MESSENGER)
             {
                 // As on a click, the messenger opens only while it has not been opened yet.
                 if (Globals.Instance.openNewMesenger)

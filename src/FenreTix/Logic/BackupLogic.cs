@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using FenreTix.Common;
+using FenreTix.Constant;
 using FenreTix.Forms;
 using FenreTix.Properties;
 
@@ -21,11 +22,11 @@ namespace FenreTix.Logic
             //バックアップツールパス
             string backupPath = Settings.Default.BackupToolPath;
 
-            // An empty setting falls back to the built-in tool chosen by OS: checkOS() 0 selects
-            // NTBackup, any other value selects SDCLT.
+            // An empty setting falls back to the built-in tool chosen by OS: Windows XP selects
+            // NTBackup, any other OS selects SDCLT.
             if (String.IsNullOrEmpty(backupPath))
             {
-                if (Utility.checkOS() == 0)
+                if (Utility.checkOS() == (int)EnumConst.OSVersion.WindowsXP)
                 //2003　インストール先：C:\WINDOWS\system32
                 {
                     //NTBackup

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using FenreTix.Common;
+using FenreTix.Constant;
 using FenreTix.Dao;
 using FenreTix.Forms;
 using FenreTix.Wao;
@@ -82,7 +83,7 @@ namespace FenreTix.Logic
             {
                 string[] strRsetting = strDeviceSetting.Split('.');
                 bool blIsSuccess;
-                if (Utility.checkOS() == 0)
+                if (Utility.checkOS() == (int)EnumConst.OSVersion.WindowsXP)
                 {
                     blIsSuccess = reflectXP(strRsetting);
                 }

@@ -4,6 +4,7 @@ using System.Text;
 using System.Web;
 using System.Windows.Forms;
 using System.Drawing;
+using FenreTix.Common;
 using FenreTix.Forms;
 
 namespace FenreTix.Logic
@@ -98,7 +99,7 @@ namespace FenreTix.Logic
             pnlMessage.Size = new System.Drawing.Size(335, 55);
 
             MainForm.isDispQuotaStatus = true;
-            PopUpForm popUpForm = new PopUpForm(4, pnlMessage, null, null, null, strFaxFolder);
+            PopUpForm popUpForm = new PopUpForm(PopUpTypeConst.POPUP_TYPE_FAX, pnlMessage, null, null, null, strFaxFolder);
             popUpForm.Show();
             MainForm.popUpList.Add(popUpForm);
         }

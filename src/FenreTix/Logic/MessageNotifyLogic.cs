@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
+using FenreTix.Common;
 using FenreTix.Forms;
 
 namespace FenreTix.Logic
@@ -96,7 +97,7 @@ namespace FenreTix.Logic
             pnlMessage.Size = new System.Drawing.Size(335, 55);
 
             MainForm.isDispQuotaStatus = true;
-            PopUpForm popUpForm = new PopUpForm(6, pnlMessage,null,null,null,null);
+            PopUpForm popUpForm = new PopUpForm(PopUpTypeConst.POPUP_TYPE_MESSENGER, pnlMessage,null,null,null,null);
             popUpForm.Show();
             MainForm.popUpList.Add(popUpForm);
         }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Drawing;
+using FenreTix.Common;
 using FenreTix.Forms;
 
 namespace FenreTix.Logic
@@ -30,13 +31,13 @@ namespace FenreTix.Logic
             if (Properties.Settings.Default.NewPMailPopUp)
             {
                 DataRow[] rows = ds.Tables["ZenlarioIfNewMail"].Select("mailType = 'p'");
-                showPopUp(1, Properties.Settings.Default.NewPMailDispCount, rows);
+                showPopUp(PopUpTypeConst.POPUP_TYPE_PMAIL, Properties.Settings.Default.NewPMailDispCount, rows);
             }
             // 共有メールポップアップ
             if (Properties.Settings.Default.NewSMailPopUp)
             {
                 DataRow[] rows = ds.Tables["ZenlarioIfNewMail"].Select("mailType = 's'");
-                showPopUp(2, Properties.Settings.Default.NewSMailDispCount, rows);
+                showPopUp(PopUpTypeConst.POPUP_TYPE_SMAIL, Properties.Settings.Default.NewSMailDispCount, rows);
             }
         }
 
@@ -97,7 +98,7 @@ namespace FenreTix.Logic
                     accountId = row["accountId"].ToString();
                     mailId = row["mailId"].ToString();
                     // アイコン
-                    if (mailType == 1 /* 個人 */){
+                    if (mailType == PopUpTypeConst.POPUP_TYPE_PMAIL){
                         picNewMailIcon.Image = FenreTix.Properties.Resources.new_pmail;
                         lblTitle.Text = "個人";
                     }
@@ -163,7 +164,7 @@ namespace FenreTix.Logic
                     lblMessage.Size = new System.Drawing.Size(286, 58);
                     // アイコン
                     picNewMailIcon.Image = FenreTix.Properties.Resources.summary;
-                    lblTitle.Text = (mailType == 1 /* 個人 */ ? "個人" : "共有");
+                    lblTitle.Text = (mailType == PopUpTypeConst.POPUP_TYPE_PMAIL ? "個人" : "共有");
                     lblMessage.Text = "他 " + (mailList.Length - dispCount).ToString() + " 件の" + lblTitle.Text + "新着メール通知があります。";
 
                     pnlNewMail.Controls.Add(picNewMailIcon);

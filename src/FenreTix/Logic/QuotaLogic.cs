@@ -34,8 +34,8 @@ namespace FenreTix.Logic
                 // 既存のクォータアラートは閉じる(念のため、開かれてたら閉じる)
                 for (int i = 0; MainForm.popUpList.Count > i; i++)
                 {
-                    // Popup type 3 marks a quota alert. Only the first one found is closed.
-                    if (MainForm.popUpList[i].type == 3)
+                    // Only the first quota alert found is closed.
+                    if (MainForm.popUpList[i].type == PopUpTypeConst.POPUP_TYPE_QUOTA)
                     {
                         MainForm.popUpList[i].Close();
                         break;
@@ -93,9 +93,9 @@ namespace FenreTix.Logic
                 pnlMessage.Size = new Size(335, 55);
 
                 // The flag is set before the form is created. The form is kept in popUpList, where
-                // later passes find it by type 3.
+                // later passes find it by its type.
                 MainForm.isDispQuotaStatus = true;
-                PopUpForm popUpForm = new PopUpForm(3, pnlMessage, null, null, null, null);
+                PopUpForm popUpForm = new PopUpForm(PopUpTypeConst.POPUP_TYPE_QUOTA, pnlMessage, null, null, null, null);
                 popUpForm.Show();
                 MainForm.popUpList.Add(popUpForm);
             }

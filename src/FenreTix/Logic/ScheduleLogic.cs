@@ -145,9 +145,8 @@ namespace FenreTix.Logic
                     //ポップアップ中のアラートを閉じる
                     for (int i = 0; MainForm.popUpList.Count > i; i++)
                     {
-                        // Type 0 marks a schedule popup. Every one of them is closed, not just the
-                        // first.
-                        if (MainForm.popUpList[i].type == 0)
+                        // Every schedule popup is closed, not just the first.
+                        if (MainForm.popUpList[i].type == PopUpTypeConst.POPUP_TYPE_SCHEDULE)
                         {
                             MainForm.popUpList[i].Close();
                             // Stepping back rechecks index i. This relies on Close taking the form
@@ -223,7 +222,7 @@ namespace FenreTix.Logic
                         pnlMessage.Name = "pnlMessage";
                         pnlMessage.Size = new Size(335, 55);
 
-                        PopUpForm popUpForm = new PopUpForm(0, pnlMessage, scheduleId, null, null, null);
+                        PopUpForm popUpForm = new PopUpForm(PopUpTypeConst.POPUP_TYPE_SCHEDULE, pnlMessage, scheduleId, null, null, null);
                         popUpForm.Show();
                         MainForm.popUpList.Add(popUpForm);
 

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Net;
 using FenreTix.Common;
+using FenreTix.Constant;
 using System.Collections.Specialized;
 using System.Web;
 
@@ -60,17 +61,13 @@ namespace FenreTix.Wao
                     Logger.WriteLog("WebException - " + wex.Status.ToString() + ":" + wex.Message, wex);
                 }
 
-                resultCode = 3;
-
-                return resultCode;
+                return FenreTixConst.FULL_TEXT_SEARCH_OTHER_FAILURE;
             }
             catch (Exception ex)
             {
                 Logger.WriteLog(ex.Message, ex);
 
-                resultCode = 3;
-
-                return resultCode;
+                return FenreTixConst.FULL_TEXT_SEARCH_OTHER_FAILURE;
             }
 
             String[] list = HttpUtility.UrlDecode(Encoding.UTF8.GetString(byteGetContent)).Split(',');
@@ -163,17 +160,13 @@ namespace FenreTix.Wao
                     Logger.WriteLog("WebException - " + wex.Status.ToString() + ":" + wex.Message, wex);
                 }
 
-                resultCode = 3;
-
-                return resultCode;
+                return FenreTixConst.FULL_TEXT_SEARCH_OTHER_FAILURE;
             }
             catch (Exception ex)
             {
                 Logger.WriteLog(ex.Message, ex);
 
-                resultCode = 3;
-
-                return resultCode;
+                return FenreTixConst.FULL_TEXT_SEARCH_OTHER_FAILURE;
             }
 
             String[] list = HttpUtility.UrlDecode(Encoding.UTF8.GetString(byteGetContent)).Split('|');
@@ -257,17 +250,13 @@ namespace FenreTix.Wao
                     Logger.WriteLog("WebException - " + wex.Status.ToString() + ":" + wex.Message, wex);
                 }
 
-                resultCode = 3;
-
-                return resultCode;
+                return FenreTixConst.FULL_TEXT_SEARCH_OTHER_FAILURE;
             }
             catch (Exception ex)
             {
                 Logger.WriteLog(ex.Message, ex);
 
-                resultCode = 3;
-
-                return resultCode;
+                return FenreTixConst.FULL_TEXT_SEARCH_OTHER_FAILURE;
             }
 
             String[] list = HttpUtility.UrlDecode(Encoding.UTF8.GetString(byteGetContent)).Split(',');

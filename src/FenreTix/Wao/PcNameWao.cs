@@ -12,7 +12,7 @@ namespace FenreTix.Wao
     {
         public bool changePcName(String oldPcName, String newPcName)
         {
-            int resultCode = -1;
+            int resultCode = (int)ZENLARIO_RET.ERROR;
 
             byte[] byteGetContent = null;
 
@@ -39,7 +39,7 @@ namespace FenreTix.Wao
             }
 
             // ユーザ機器PC名重複エラー
-            if (resultCode == 6)
+            if (resultCode == (int)ZENLARIO_RET.PCB_DUP_ENTRY_EXIST)
             {
                 DialogResult selectedButton = MessageBox.Show("同一のPC名が既に登録済みです。" + "\n"
                                                 + "クライアントバックアップでユーザ名とPC名が一致する組み合わせが複数登録された場合、"
@@ -84,7 +84,7 @@ namespace FenreTix.Wao
             }
 
             // 変更のみ失敗する可能性もなくはない
-            if (resultCode != 0)
+            if (resultCode != (int)ZENLARIO_RET.OK)
             {
                 MessageBox.Show("PC名の変更が失敗しました。", "FenreTix3");
                 return false;
