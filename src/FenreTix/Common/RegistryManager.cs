@@ -313,10 +313,10 @@ namespace FenreTix.Common
             }
         }
 
-        public static string getRegistryHklmKeyValue(string strPass, string strKey)
+        public static string getRegistryHklmKeyValue(string strPath, string strKey)
         {
             string strValue = null;
-            RegistryKey objRegKey = Registry.LocalMachine.OpenSubKey(strPass);
+            RegistryKey objRegKey = Registry.LocalMachine.OpenSubKey(strPath);
 
             if (objRegKey != null)
             {
@@ -334,12 +334,12 @@ namespace FenreTix.Common
             return strValue;
         }
 
-        public static bool setCreateRegistryHklmKeyValue(string strPass, string strKey, string strValue, RegistryValueKind valueKind)
+        public static bool setCreateRegistryHklmKeyValue(string strPath, string strKey, string strValue, RegistryValueKind valueKind)
         {
             RegistryKey rKey = null;
             try
             {
-                rKey = Registry.LocalMachine.CreateSubKey(strPass);
+                rKey = Registry.LocalMachine.CreateSubKey(strPath);
             }
             catch (Exception e)
             {
@@ -367,12 +367,12 @@ namespace FenreTix.Common
             return true;
         }
 
-        public static string getRegistryHkcuKeyValue(string strPass, string strKey)
+        public static string getRegistryHkcuKeyValue(string strPath, string strKey)
         {
             string strValue = null;
             using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32))
             {
-                strValue = getRegistryHkcuKeyValue(baseKey, strPass, strKey);
+                strValue = getRegistryHkcuKeyValue(baseKey, strPath, strKey);
             
             }
 
@@ -381,17 +381,17 @@ namespace FenreTix.Common
 
             using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry64))
             {
-                strValue = getRegistryHkcuKeyValue(baseKey, strPass, strKey);
+                strValue = getRegistryHkcuKeyValue(baseKey, strPath, strKey);
             }
 
             return strValue;         
         }
 
-        public static string getRegistryHkcuKeyValue(RegistryKey baseKey, string strPass, string strKey)
+        public static string getRegistryHkcuKeyValue(RegistryKey baseKey, string strPath, string strKey)
         {
             string strValue = null;
 
-            using (var localKey = baseKey.OpenSubKey(strPass))
+            using (var localKey = baseKey.OpenSubKey(strPath))
             {
                 if (localKey != null)
                 {
@@ -402,12 +402,12 @@ namespace FenreTix.Common
             return strValue;
         }
 
-        public static bool setCreateRegistryHkcuKeyValue(string strPass, string strKey, string strValue, RegistryValueKind valueKind)
+        public static bool setCreateRegistryHkcuKeyValue(string strPath, string strKey, string strValue, RegistryValueKind valueKind)
         {
             RegistryKey rKey = null;
             try
             {
-                rKey = Registry.CurrentUser.CreateSubKey(strPass);
+                rKey = Registry.CurrentUser.CreateSubKey(strPath);
             }
             catch (Exception e)
             {

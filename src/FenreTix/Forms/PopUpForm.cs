@@ -14,9 +14,9 @@ namespace FenreTix.Forms
     {
         /// <summary>種別</summary>
         public int type = 0;
-        /// <summary>「受信」</summary>
+        /// <summary>「個人」</summary>
         private const String MAIL_TYPE_P = "p";
-        /// <summary>「送信」</summary>
+        /// <summary>「共有」</summary>
         private const String MAIL_TYPE_S = "s";
 
         /// <summary>スケジュールID</summary>

@@ -81,15 +81,15 @@ namespace FenreTix.Logic
             }
             try
             {
-                string[] strRsetting = strDeviceSetting.Split('.');
+                string[] strSettings = strDeviceSetting.Split('.');
                 bool blIsSuccess;
                 if (Utility.checkOS() == (int)EnumConst.OSVersion.WindowsXP)
                 {
-                    blIsSuccess = reflectXP(strRsetting);
+                    blIsSuccess = reflectXP(strSettings);
                 }
                 else
                 {
-                    blIsSuccess = reflectVista(strRsetting);
+                    blIsSuccess = reflectVista(strSettings);
                 }
                 if (!blIsSuccess)
                 {
@@ -100,9 +100,9 @@ namespace FenreTix.Logic
                 {
                     //現在の設定と更新がかかった場合は、次回起動時に設定を反映する
                     SettingsEntity settings = SettingsDao.readSettings();
-                    bool blNeedReboot = settings.DeviceID != strRsetting[0] || settings.DeviceUpdateDate != strRsetting[1];
-                    settings.DeviceID = strRsetting[0];
-                    settings.DeviceUpdateDate = strRsetting[1];
+                    bool blNeedReboot = settings.DeviceID != strSettings[0] || settings.DeviceUpdateDate != strSettings[1];
+                    settings.DeviceID = strSettings[0];
+                    settings.DeviceUpdateDate = strSettings[1];
                     SettingsDao.writeSettings(settings);
 
                     new MonitoringWao().monitoring("0", null, "1");

@@ -46,15 +46,15 @@ namespace FenreTix.Logic
             MemoryStream ms = new MemoryStream(Encoding.Unicode.GetBytes(strNewMessage));
             MessageInfo messageInfo = (MessageInfo)dataContract.ReadObject(ms);
             // パネル生成
-            System.Windows.Forms.PictureBox picFaxIcon = new System.Windows.Forms.PictureBox();
-            picFaxIcon.BackColor = System.Drawing.Color.Transparent;
-            picFaxIcon.Image = getSenderImage(messageInfo.imageId,messageInfo.key);
-            picFaxIcon.Location = new System.Drawing.Point(4, 6);
-            picFaxIcon.Margin = new System.Windows.Forms.Padding(0);
-            picFaxIcon.Name = "picFaxIcon";
-            picFaxIcon.Size = new System.Drawing.Size(32, 32);
-            picFaxIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            picFaxIcon.TabStop = false;
+            System.Windows.Forms.PictureBox picSenderIcon = new System.Windows.Forms.PictureBox();
+            picSenderIcon.BackColor = System.Drawing.Color.Transparent;
+            picSenderIcon.Image = getSenderImage(messageInfo.imageId,messageInfo.key);
+            picSenderIcon.Location = new System.Drawing.Point(4, 6);
+            picSenderIcon.Margin = new System.Windows.Forms.Padding(0);
+            picSenderIcon.Name = "picSenderIcon";
+            picSenderIcon.Size = new System.Drawing.Size(32, 32);
+            picSenderIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            picSenderIcon.TabStop = false;
 
             System.Windows.Forms.Label lblTitle = new System.Windows.Forms.Label();
             lblTitle.BackColor = System.Drawing.Color.Transparent;
@@ -88,7 +88,7 @@ namespace FenreTix.Logic
             System.Windows.Forms.Panel pnlMessage = new System.Windows.Forms.Panel();
             pnlMessage.AutoScroll = true;
             pnlMessage.BackColor = System.Drawing.Color.Transparent;
-            pnlMessage.Controls.Add(picFaxIcon);
+            pnlMessage.Controls.Add(picSenderIcon);
             pnlMessage.Controls.Add(lblTitle);
             pnlMessage.Controls.Add(lblMessage);
             pnlMessage.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -31,9 +31,9 @@ namespace FenreTix.Logic
 
             // Quotes are removed because each value is wrapped in quotes on the command line. For
             // example, a"b becomes ab.
-            int exitDtatus = Utility.executeCommand(@"net user """ + stripQuotes(Environment.UserName) + @""" /fullname:""" + stripQuotes(strFullName) + "\"");
+            int exitStatus = Utility.executeCommand(@"net user """ + stripQuotes(Environment.UserName) + @""" /fullname:""" + stripQuotes(strFullName) + "\"");
             
-            if (exitDtatus != 0)
+            if (exitStatus != 0)
             {
                 MessageBox.Show("フルネームの変更が失敗しました。", "エラー");
 

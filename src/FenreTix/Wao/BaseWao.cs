@@ -89,9 +89,9 @@ namespace FenreTix.Wao
                 // Zero-argument Version is 0.0, lower than any parsed version such as 0.3.4.
                 return new Version();
             }
-            string[] verorray = versionString.Split('.');
+            string[] verArray = versionString.Split('.');
             // The pattern allows long digit runs, so int.Parse can still overflow and throw.
-            return new Version(int.Parse(verorray[0]), int.Parse(verorray[1]), int.Parse(verorray[2]));
+            return new Version(int.Parse(verArray[0]), int.Parse(verArray[1]), int.Parse(verArray[2]));
         }
 
         /// <summary>
