@@ -287,10 +287,9 @@ namespace FenreTix.Common
 
         public static string GetWindowsMailStoreRoot()
         {
-            var regOutlookWindowsMail = REG_WINDOWS_MAIL;
             try
             {
-                return getRegistryHkcuKeyValue(regOutlookWindowsMail, "Store Root");
+                return getRegistryHkcuKeyValue(REG_WINDOWS_MAIL, "Store Root");
             }
             catch (Exception e)
             {
@@ -301,10 +300,9 @@ namespace FenreTix.Common
 
         public static string GetWindowsLiveMailStoreRoot()
         {
-            var regOutlookWindowsLiveMail = REG_WINDOWS_LIVE_MAIL;
             try
             {
-                return getRegistryHkcuKeyValue(regOutlookWindowsLiveMail, "Store Root");
+                return getRegistryHkcuKeyValue(REG_WINDOWS_LIVE_MAIL, "Store Root");
             }
             catch (Exception e)
             {
@@ -683,8 +681,7 @@ namespace FenreTix.Common
             {
                 return (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regKey)?.GetValue("Bitness");
             }
-            string bitness = "";
-            bitness = GetBitness(REG_OUTLOOK_2016);
+            string bitness = GetBitness(REG_OUTLOOK_2016);
             if(bitness!=null)
             {
                 Logger.WriteLog("Outlook2016");

@@ -566,7 +566,6 @@ namespace FenreTix.Logic
         /// </remarks>
         private static string getReplacedNoDriveTypeAutoRun(int intIndex, string strReplace)
         {
-            string strRet;
             string strBefore = RegistryManager.getRegistryHklmKeyValue("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\policies\\Explorer", "NoDriveTypeAutoRun");
             if (string.IsNullOrEmpty(strBefore))
             {
@@ -575,8 +574,7 @@ namespace FenreTix.Logic
             //2進数にして後ろを8桁にする
             string strBase2 = Convert.ToString(int.Parse(strBefore), 2).PadLeft(8, '0');
 
-            strRet = Convert.ToUInt32(replace(strBase2, intIndex, strReplace), 2).ToString();
-            return strRet;
+            return Convert.ToUInt32(replace(strBase2, intIndex, strReplace), 2).ToString();
         }
 
         /// <summary>
@@ -630,7 +628,7 @@ namespace FenreTix.Logic
             string strKey = "";
             foreach (string eachKey in sdKeyValues.Keys)
             {
-                if (sdKeyValues[eachKey].ToString() == strGUID)
+                if (sdKeyValues[eachKey] == strGUID)
                 {
                     strKey = eachKey;
                     break;

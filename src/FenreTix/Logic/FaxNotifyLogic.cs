@@ -72,7 +72,7 @@ namespace FenreTix.Logic
             System.Windows.Forms.Label lblMessage = new System.Windows.Forms.Label();
             lblMessage.AutoEllipsis = true;
             lblMessage.BackColor = System.Drawing.Color.Transparent;
-            lblMessage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(93)))), ((int)(((byte)(93)))));
+            lblMessage.ForeColor = System.Drawing.Color.FromArgb(93, 93, 93);
             lblMessage.Location = new System.Drawing.Point(37, 0);
             lblMessage.Margin = new System.Windows.Forms.Padding(0);
             lblMessage.Name = "lblMessage";

@@ -109,8 +109,8 @@ namespace FenreTix.Logic
                     // 送信者
                     System.Windows.Forms.Label lblSender = new System.Windows.Forms.Label();
                     lblSender.AutoSize = true;
-                    lblSender.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(93)))), ((int)(((byte)(93)))));
-                    lblSender.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+                    lblSender.ForeColor = System.Drawing.Color.FromArgb(93, 93, 93);
+                    lblSender.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 128);
                     lblSender.Location = new System.Drawing.Point(40, 3);
                     lblSender.Margin = new System.Windows.Forms.Padding(3);
                     lblSender.Name = "lblSender";
@@ -118,15 +118,14 @@ namespace FenreTix.Logic
                     // 受信日時
                     System.Windows.Forms.Label lblDate = new System.Windows.Forms.Label();
                     lblDate.AutoSize = true;
-                    lblDate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(93)))), ((int)(((byte)(93)))));
-                    lblDate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(95)))), ((int)(((byte)(38)))));
+                    lblDate.ForeColor = System.Drawing.Color.FromArgb(238, 95, 38);
                     lblDate.Location = new System.Drawing.Point(240, 3);
                     lblDate.Name = "lblDate";
                     lblDate.Text = row["receivedDate"].ToString();
                     // 件名
                     System.Windows.Forms.Label lblTitle2 = new System.Windows.Forms.Label();
                     lblTitle2.AutoSize = true;
-                    lblTitle2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(93)))), ((int)(((byte)(93)))));
+                    lblTitle2.ForeColor = System.Drawing.Color.FromArgb(93, 93, 93);
                     lblTitle2.Location = new System.Drawing.Point(40, 21);
                     lblTitle2.Margin = new System.Windows.Forms.Padding(3);
                     lblTitle2.Name = "lblTitle";
@@ -134,7 +133,7 @@ namespace FenreTix.Logic
                     // 本文先頭
                     System.Windows.Forms.Label lblBody = new System.Windows.Forms.Label();
                     lblBody.AutoSize = true;
-                    lblBody.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(93)))), ((int)(((byte)(93)))));
+                    lblBody.ForeColor = System.Drawing.Color.FromArgb(93, 93, 93);
                     lblBody.Location = new System.Drawing.Point(40, 39);
                     lblBody.Margin = new System.Windows.Forms.Padding(3);
                     lblBody.Name = "lblBody";
@@ -156,7 +155,7 @@ namespace FenreTix.Logic
                     System.Windows.Forms.Label lblMessage = new System.Windows.Forms.Label();
                     lblMessage.AutoEllipsis = true;
                     lblMessage.BackColor = System.Drawing.Color.Transparent;
-                    lblMessage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(93)))), ((int)(((byte)(93)))));
+                    lblMessage.ForeColor = System.Drawing.Color.FromArgb(93, 93, 93);
                     lblMessage.Location = new System.Drawing.Point(37, 0);
                     lblMessage.Margin = new System.Windows.Forms.Padding(0);
                     lblMessage.Name = "lblMessage";

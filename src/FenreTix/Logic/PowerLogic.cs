@@ -35,8 +35,7 @@ namespace FenreTix.Logic
                 outParams["Reserved"] = 0;
                 //Win32Shutdown関数を呼び出す
                 //これにより、PCが再起動する
-                ManagementBaseObject outParam
-                    = obj.InvokeMethod("Win32Shutdown", outParams, null);
+                obj.InvokeMethod("Win32Shutdown", outParams, null);
                 //インスタンスを解放
                 obj.Dispose();
             }

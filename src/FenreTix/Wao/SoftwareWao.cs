@@ -28,9 +28,7 @@ namespace FenreTix.Wao
                 webreq.Proxy = null;
 
                 //送信するデータを作成
-                string senddata = "";
-
-                senddata =
+                string senddata =
                     "--" + boundary + "\r\n" +
                     "Content-Disposition: form-data; name=\"upfile\"; filename=\"" +
                     RegistryManager.getComputerName() + ".csv\"; " + "\r\n" +

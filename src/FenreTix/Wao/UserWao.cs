@@ -172,7 +172,6 @@ namespace FenreTix.Wao
                     return (int)ZENLARIO_RET.CANCEL;
                 }
 
-                receiveData = null;
                 // Only Yes reaches this point: YesNo can yield nothing but Yes or No, and No
                 // returns above.
                 receiveData = Encoding.UTF8.GetString(data).Split(',');
@@ -260,7 +259,6 @@ namespace FenreTix.Wao
                     return (int)ZENLARIO_RET.CANCEL;
                 }
 
-                receiveData = null;
                 receiveData = Encoding.UTF8.GetString(data).Split(',');
                 strPolicySetting = "";
                 strDeviceSetting = "";
